@@ -17,7 +17,7 @@ namespace UchuujinTranslateBox
             InitializeComponent();
             InitTbl();
             InitWidth();
-            boxImg = Image.FromFile(".\\res\\box.png");
+            boxImg = Image.FromFile("./res/box.png");
             nichiBox.Image = boxImg;
         }
 
@@ -45,13 +45,13 @@ namespace UchuujinTranslateBox
                 try
                 {
                     Bitmap srcBitmap = new Bitmap(
-                        Image.FromFile(string.Format(".\\res\\font\\{0,0:d4}.png", table[c])));
+                        Image.FromFile(string.Format("./res/font/{0,0:d4}.png", table[c])));
                     CopyRegionIntoImage(srcBitmap, srcRectangle, ref bitmap, destRectangle);
                     destRectangle.X += widthFont[table[c]];
                 }
                 catch (Exception)
                 {
-                    Bitmap srcBitmap = new Bitmap(Image.FromFile(".\\res\\cross.png"));
+                    Bitmap srcBitmap = new Bitmap(Image.FromFile("./res/cross.png"));
                     CopyRegionIntoImage(srcBitmap, srcRectangle, ref bitmap, destRectangle);
                     destRectangle.X += 18;
                 }
@@ -72,13 +72,13 @@ namespace UchuujinTranslateBox
                     try
                     {
                         Bitmap srcBitmap = new Bitmap(
-                            Image.FromFile(string.Format(".\\res\\font\\{0,0:d4}.png", table[c])));
+                            Image.FromFile(string.Format("./res/font/{0,0:d4}.png", table[c])));
                         CopyRegionIntoImage(srcBitmap, srcRectangle, ref bitmap, destRectangle);
                         destRectangle.X += widthFont[table[c]];
                     }
                     catch (Exception)
                     {
-                        Bitmap srcBitmap = new Bitmap(Image.FromFile(".\\res\\cross.png"));
+                        Bitmap srcBitmap = new Bitmap(Image.FromFile("./res/cross.png"));
                         CopyRegionIntoImage(srcBitmap, srcRectangle, ref bitmap, destRectangle);
                         destRectangle.X += 18;
                     }
@@ -137,7 +137,7 @@ namespace UchuujinTranslateBox
         private void InitTbl()
         {
             table = new Dictionary<char, int>();
-            StreamReader reader = new StreamReader(new FileStream(".\\res\\uchuujin.tbl", FileMode.Open, FileAccess.Read));
+            StreamReader reader = new StreamReader(new FileStream("./res/uchuujin.tbl", FileMode.Open, FileAccess.Read));
             String line;
             while ((line = reader.ReadLine()) != null)
             {
@@ -152,7 +152,7 @@ namespace UchuujinTranslateBox
         private void InitWidth()
         {
             widthFont = new Dictionary<int, int>();
-            StreamReader reader = new StreamReader(new FileStream(".\\res\\width.tbl", FileMode.Open, FileAccess.Read));
+            StreamReader reader = new StreamReader(new FileStream("./res/width.tbl", FileMode.Open, FileAccess.Read));
             String line;
             while ((line = reader.ReadLine()) != null)
             {
