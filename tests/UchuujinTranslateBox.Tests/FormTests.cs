@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace UchuujinTranslateBox
@@ -10,6 +11,21 @@ namespace UchuujinTranslateBox
         static T Field<T>(Form form, string name)
         {
             return (T)typeof(Form).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        static Bitmap Preview(Form form, string text)
+        {
+            Field<TextBox>(form, "textBox1").Text = text;
+            return (Bitmap)Field<NichiBox>(form, "nichiBox").Image;
+        }
+
+        static void AssertGlyphsStartAt(Bitmap preview, int y, params int[] xs)
+        {
+            foreach (int x in xs)
+            {
+                Assert.Equal(preview.GetPixel(0, 0), preview.GetPixel(x - 1, y));
+                Assert.Equal(Color.White.ToArgb(), preview.GetPixel(x, y).ToArgb());
+            }
         }
 
         [Fact]
@@ -22,6 +38,33 @@ namespace UchuujinTranslateBox
                 Image shown = Field<NichiBox>(form, "nichiBox").Image;
                 Assert.Same(Field<Image>(form, "boxImg"), shown);
                 Assert.Equal(new Size(372, 74), shown.Size);
+            }
+        }
+
+        [Fact]
+        public void PreviewDrawsSpeakerNameAndEachLineInGameFont()
+        {
+            using (Form form = new Form())
+            {
+                Bitmap preview = Preview(form, "Ami\nWiW");
+                AssertGlyphsStartAt(preview, 2, 10);
+                Assert.Equal(preview.GetPixel(0, 0), preview.GetPixel(10, 15));
+                // A advances 10 px, m 16, i 6, W 16
+                AssertGlyphsStartAt(preview, 20, 10, 20, 36);
+                AssertGlyphsStartAt(preview, 38, 10, 26, 32);
+            }
+        }
+
+        [Fact]
+        public void PreviewDrawsCrossForUnknownCharacterAndSkipsCarriageReturn()
+        {
+            using (Form form = new Form())
+            {
+                Bitmap preview = Preview(form, "\u00e9A\rA");
+                Assert.Equal(Color.Red.ToArgb(), preview.GetPixel(10, 20).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), preview.GetPixel(27, 20).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), preview.GetPixel(28, 20).ToArgb());
+                AssertGlyphsStartAt(preview, 20, 38);
             }
         }
     }
