@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -8,6 +9,12 @@ namespace UchuujinTranslateBox
         public NichiBox(IContainer container)
         {
             container.Add(this);
+        }
+
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            Focus();
+            base.OnMouseEnter(e);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Reflection;
@@ -65,6 +66,25 @@ namespace UchuujinTranslateBox
                 Assert.Equal(Color.Red.ToArgb(), preview.GetPixel(27, 20).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), preview.GetPixel(28, 20).ToArgb());
                 AssertGlyphsStartAt(preview, 20, 38);
+            }
+        }
+
+        [Fact]
+        public void WheelZoomsBoxAndResetsBelowHalfSize()
+        {
+            using (Form form = new Form())
+            {
+                NichiBox nichiBox = Field<NichiBox>(form, "nichiBox");
+                MethodInfo onMouseWheel = typeof(Control).GetMethod("OnMouseWheel", BindingFlags.NonPublic | BindingFlags.Instance);
+                Action<int> wheel = delta => onMouseWheel.Invoke(nichiBox, new object[] { new MouseEventArgs(MouseButtons.None, 0, 0, 0, delta) });
+                Size start = nichiBox.Size;
+                wheel(-120);
+                Assert.Equal(new Size(start.Width * 2, start.Height * 2), nichiBox.Size);
+                wheel(120);
+                wheel(120);
+                Assert.Equal(new Size(start.Width / 2, start.Height / 2), nichiBox.Size);
+                wheel(120);
+                Assert.Equal(new Size(372, 74), nichiBox.Size);
             }
         }
     }
