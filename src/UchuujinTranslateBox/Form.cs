@@ -44,15 +44,20 @@ namespace UchuujinTranslateBox
                 char c = text[j];
                 try
                 {
-                    Bitmap srcBitmap = new Bitmap(
-                        Image.FromFile(string.Format("./res/font/{0,0:d4}.png", table[c])));
-                    CopyRegionIntoImage(srcBitmap, srcRectangle, ref bitmap, destRectangle);
+                    using (Image glyph = Image.FromFile(string.Format("./res/font/{0,0:d4}.png", table[c])))
+                    using (Bitmap srcBitmap = new Bitmap(glyph))
+                    {
+                        CopyRegionIntoImage(srcBitmap, srcRectangle, ref bitmap, destRectangle);
+                    }
                     destRectangle.X += widthFont[table[c]];
                 }
                 catch (Exception)
                 {
-                    Bitmap srcBitmap = new Bitmap(Image.FromFile("./res/cross.png"));
-                    CopyRegionIntoImage(srcBitmap, srcRectangle, ref bitmap, destRectangle);
+                    using (Image cross = Image.FromFile("./res/cross.png"))
+                    using (Bitmap srcBitmap = new Bitmap(cross))
+                    {
+                        CopyRegionIntoImage(srcBitmap, srcRectangle, ref bitmap, destRectangle);
+                    }
                     destRectangle.X += 18;
                 }
             }
@@ -71,20 +76,30 @@ namespace UchuujinTranslateBox
                 {
                     try
                     {
-                        Bitmap srcBitmap = new Bitmap(
-                            Image.FromFile(string.Format("./res/font/{0,0:d4}.png", table[c])));
-                        CopyRegionIntoImage(srcBitmap, srcRectangle, ref bitmap, destRectangle);
+                        using (Image glyph = Image.FromFile(string.Format("./res/font/{0,0:d4}.png", table[c])))
+                        using (Bitmap srcBitmap = new Bitmap(glyph))
+                        {
+                            CopyRegionIntoImage(srcBitmap, srcRectangle, ref bitmap, destRectangle);
+                        }
                         destRectangle.X += widthFont[table[c]];
                     }
                     catch (Exception)
                     {
-                        Bitmap srcBitmap = new Bitmap(Image.FromFile("./res/cross.png"));
-                        CopyRegionIntoImage(srcBitmap, srcRectangle, ref bitmap, destRectangle);
+                        using (Image cross = Image.FromFile("./res/cross.png"))
+                        using (Bitmap srcBitmap = new Bitmap(cross))
+                        {
+                            CopyRegionIntoImage(srcBitmap, srcRectangle, ref bitmap, destRectangle);
+                        }
                         destRectangle.X += 18;
                     }
                 }
             }
+            Image oldImage = nichiBox.Image;
             nichiBox.Image = bitmap;
+            if (oldImage != boxImg)
+            {
+                oldImage.Dispose();
+            }
         }
 
         private void GenerateTextBox()

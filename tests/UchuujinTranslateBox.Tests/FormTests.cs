@@ -53,6 +53,8 @@ namespace UchuujinTranslateBox
                 // A advances 10 px, m 16, i 6, W 16
                 AssertGlyphsStartAt(preview, 20, 10, 20, 36);
                 AssertGlyphsStartAt(preview, 38, 10, 26, 32);
+                Preview(form, "A");
+                Assert.Throws<ArgumentException>(() => preview.Width);
             }
         }
 
